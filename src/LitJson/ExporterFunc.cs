@@ -1,0 +1,13 @@
+#region Header
+/**
+ * ExporterFunc.cs
+ *   Generic type to hold JSON value exporter calls.
+ **/
+#endregion
+
+
+namespace LitJson
+{
+	internal delegate void ExporterFunc (object obj, JsonWriter writer);
+	public delegate void ExporterFunc<T> (T obj, JsonWriter writer);
+}
