@@ -11,7 +11,7 @@ public class MusicManager : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		if (_instance != null && _instance != this) {
-			StartNewTrack(audio.clip);
+			_instance.StartNewTrack(audio.clip);
 			Destroy(this.gameObject);
 		}
 		else {

@@ -29,13 +29,13 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void MenuThemeGoesOnFromTheSplashIntoTheMenu() {
+	public void MusicGoesOnIntoTheMenuAndSwitchesForTheLevels() {
 		Program.Begin();
 		var music = MusicManager.Instance;
 		output.GetStringBuilder().Clear();
-		Run("o");
-		Assert.DoesNotContain("music:", output.ToString());
 		Assert.Equal("menu theme", music.audio.clip.name);
+		Run("o", "o", "o", "goal 1", "wait 2", "down", "o", "goal 1", "wait 2", "up", "o");
+		Assert.Equal("music: level theme\nmusic: menu theme\n", output.ToString());
 		Assert.Same(music, MusicManager.Instance);
 		Assert.Single(GameObject.Scene, g => g.name == "music");
 	}
