@@ -59,9 +59,9 @@ public class buttonLogic : MonoBehaviour {
 					this.gameObject.transform.parent.gameObject.SetActive(false);
 			}
 			if(this.gameObject.name == "txt_backtomenu"){
-				GameObject root2 = this.gameObject.transform.root.gameObject;
-				GameObject GUI2 = root2.transform.FindChild("gui_selectmode").gameObject;
-				GUI2.SetActive(true);
+				GameObject root = this.gameObject.transform.root.gameObject;
+				GameObject GUI = root.transform.FindChild("gui_selectmode").gameObject;
+				GUI.SetActive(true);
 				this.gameObject.transform.parent.gameObject.SetActive(false);
 			}
 			if(this.gameObject.name == "txt_mpbuy_1"){
